@@ -1,0 +1,17 @@
+namespace SimpleJSON
+{
+	/// <summary>
+	/// Type codes for the binary format; the numbers are written into the data, so existing values
+	/// must not change.
+	/// </summary>
+	public enum JSONBinaryTag
+	{
+		Array = 1,
+		Class = 2,
+		Value = 3,
+		IntValue = 4,
+		DoubleValue = 5,
+		BoolValue = 6,
+		FloatValue = 7,
+	}
+}
