@@ -22,88 +22,88 @@ public class music_player : MonoBehaviour {
 		ss = 1;
 	}
 	
-	void FixUpdate () {
+	void FixedUpdate () {
 			
-			// Each step also stops the two neighbouring tracks, so moving ss by one silences the
-			// track that was playing; track 10 and track 1 count as neighbours.
+			// Every track is stopped first, then track ss alone is started, so a pass leaves only
+			// track ss playing; ss outside 1 to 10 starts none.
+			A2.Stop();
+			A10.Stop();
+			A3.Stop();
+			A1.Stop();
+			A4.Stop();
+			A2.Stop();
+			A5.Stop();
+			A3.Stop();
+			A6.Stop();
+			A4.Stop();
+			A5.Stop();
+			A7.Stop();
+			A8.Stop();
+			A6.Stop();
+			A9.Stop();
+			A7.Stop();
+			A10.Stop();
+			A8.Stop();
+			A1.Stop();
+			A9.Stop();
 			if(ss == 1)
 			{
 			A1.Play();
 			}
-			A2.Stop();
-			A10.Stop();
 			
 			
 			if(ss == 2)
 			{
 			A2.Play();
 			}
-			A3.Stop();
-			A1.Stop();
 			
 			
 			if(ss == 3)
 			{
 			A3.Play();
 			}
-			A4.Stop();
-			A2.Stop();
 			
 			
 			if(ss == 4)
 			{
 			A4.Play();
 			}
-			A5.Stop();
-			A3.Stop();
 			
 			
 			if(ss == 5)
 			{
 			A5.Play();
 			}
-			A6.Stop();
-			A4.Stop();
 			
 			
 			if(ss == 6)
 			{
 			A6.Play();
 			}
-			A5.Stop();
-			A7.Stop();
 			
 			
 			if(ss == 7)
 			{
 			A7.Play();
 			}
-			A8.Stop();
-			A6.Stop();
 			
 			
 			if(ss == 8)
 			{
 			A8.Play();
 			}
-			A9.Stop();
-			A7.Stop();
 			
 			
 			if(ss == 9)
 			{
 			A9.Play();
 			}
-			A10.Stop();
-			A8.Stop();
 			
 			
 			if(ss == 10)
 			{
 			A10.Play();
 			}
-			A1.Stop();
-			A9.Stop();
 			
 			
 		
