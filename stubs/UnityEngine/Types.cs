@@ -29,7 +29,7 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
 
-        public override string ToString() { return $"({x:0.00}, {y:0.00}, {z:0.00})"; }
+        public override string ToString() { return $"({x:0.##}, {y:0.##}, {z:0.##})"; }
     }
 
     // Keeps the three angles, in degrees.
@@ -71,7 +71,7 @@ namespace UnityEngine
 
         public static Color green { get { return new Color(0, 1, 0); } }
 
-        public override string ToString() { return $"RGBA({r:0.00}, {g:0.00}, {b:0.00}, {a:0.00})"; }
+        public override string ToString() { return $"RGBA({r:0.##}, {g:0.##}, {b:0.##}, {a:0.##})"; }
     }
 
     public class Material : Object
@@ -164,7 +164,7 @@ namespace UnityEngine
 
         public static void DrawSphere(Vector3 center, float radius)
         {
-            Console.WriteLine($"sphere at {matrix.MultiplyPoint(center)} radius {radius:0.00} {color}");
+            Console.WriteLine($"sphere at {matrix.MultiplyPoint(center)} radius {radius} {color}");
         }
     }
 
