@@ -9,7 +9,7 @@ using UnityEngine.AI;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-class Program
+public class Program
 {
     static Dictionary<string, string> seen;
     static Material paint = new Material { name = "paint" };
@@ -110,7 +110,7 @@ class Program
         return script;
     }
 
-    static void Menu()
+    public static void Menu()
     {
         garage menu = Wire(Add<garage>("garage"));
         OrbitCamera orbit = menu.cameras.gameObject.AddComponent<OrbitCamera>();
@@ -122,7 +122,7 @@ class Program
         Wire(Add<music_player>("music_player"));
     }
 
-    static void Level()
+    public static void Level()
     {
         Wire(Add<sport_marhale>("car"));
         pause_menu pause = Wire(Add<pause_menu>("pause_menu"));
