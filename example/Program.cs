@@ -55,8 +55,12 @@ public class Program
     // A number, or the collider of the object of that name.
     static object Value(string word)
     {
+        if (int.TryParse(word, out int i))
+            return i;
+        if (float.TryParse(word, out float f))
+            return f;
         GameObject g = GameObject.Find(word);
-        return int.TryParse(word, out int i) ? i : float.TryParse(word, out float f) ? f : (object)g.GetComponent<Collider>() ?? g.GetComponent<Collider2D>();
+        return (object)g.GetComponent<Collider>() ?? g.GetComponent<Collider2D>();
     }
 
     static void Frame()
@@ -130,8 +134,7 @@ public class Program
         pause.menuu.onClick.AddListener(pause.menuuu);
         Wire(Add<int_to_string>("score"));
         Add<RCCResetScene>("reset");
-        New("player").tag = "Player";
-        GameObject.Find("player").AddComponent<PlayerHealth>();
+        Add<PlayerHealth>("player").gameObject.tag = "Player";
 
         // The enemy patrols from w1 past the player at the origin, and shoots while it is close.
         WaypointGizmo gizmo = Add<WaypointGizmo>("waypoints");
