@@ -17,6 +17,7 @@ public class music_player : MonoBehaviour {
 	public AudioSource A8;
 	public AudioSource A9;
 	public AudioSource A10;
+	int playing;
 	// Use this for initialization
 	void Start () {
 		ss = 1;
@@ -24,8 +25,13 @@ public class music_player : MonoBehaviour {
 	
 	void FixedUpdate () {
 			
-			// Every track is stopped first, then track ss alone is started, so a pass leaves only
-			// track ss playing; ss outside 1 to 10 starts none.
+			// Only a pass that finds ss changed stops every track and then starts track ss alone,
+			// so track ss plays through; ss outside 1 to 10 starts none.
+			if(ss == playing)
+			{
+			return;
+			}
+			playing = ss;
 			A2.Stop();
 			A10.Stop();
 			A3.Stop();

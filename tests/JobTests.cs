@@ -300,8 +300,9 @@ public class JobTests
     {
         Program.Menu();
         string Playing() => string.Concat(Enumerable.Range(1, 10).Select(i => Find("A" + i).GetComponent<AudioSource>().isPlaying ? "1" : "0"));
-        Run();
+        Run(1);
         Assert.Equal("1000000000", Playing());
+        Assert.True(Find("A1").GetComponent<AudioSource>().time > 0.5f);
         Find("music_player").SendMessage("next1");
         Run();
         Assert.Equal("0100000000", Playing());

@@ -194,6 +194,8 @@ namespace UnityEngine
                     b.Call(message);
             foreach (NavMeshAgent agent in Live<NavMeshAgent>())
                 agent.Move(Time.deltaTime);
+            foreach (AudioSource source in Live<AudioSource>().Where(a => a.isPlaying))
+                source.time += seconds;
             foreach (var w in waiting.Where(w => w.frame < frame && time >= w.wake - 1e-4).ToList())
             {
                 waiting.Remove(w);
