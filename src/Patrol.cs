@@ -14,13 +14,13 @@ public class Patrol : MonoBehaviour {
         agent.autoBraking = true;
  
         GotoNextPoint();
-        StartCoroutine(UpdateEEEE());
+        StartCoroutine(CheckArrival());
     }
 
     /// <summary>
     /// Each pass waits a frame, then starts a fresh copy of itself instead of looping.
     /// </summary>
-    IEnumerator UpdateEEEE()
+    IEnumerator CheckArrival()
     {
         yield return new WaitForSeconds(0);
 
@@ -33,7 +33,7 @@ public class Patrol : MonoBehaviour {
             GotoNextPoint();
         }
 
-        StartCoroutine(UpdateEEEE());
+        StartCoroutine(CheckArrival());
     }
  
     /// <summary>
